@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StartTests : Game {
+	[Fact]
+	public void J1_SplashShowsVersionFadesOutThenLoadsMenu () {
+		Engine.LoadLevel (0);
+		Engine.Step (frame);
+		Assert.Equal ("ver1.1.4", Get<Text> ("Version").text);
+		Image splash = Get<Image> ("splash");
+		Play (1.5f);
+		Assert.InRange (splash.color.a, 0.45f, 0.55f);
+		Play (1.46f);
+		Assert.Equal (0, Application.loadedLevel);
+		Play (0.06f);
+		Assert.Equal ("menuScreen", Application.loadedLevelName);
+		Assert.Equal (0, splash.color.a);
+	}
+}
