@@ -71,7 +71,7 @@ public class menuControll : MonoBehaviour {
     }
 	public void popupComes(){
 		iTween.MoveTo(GameObject.Find("Popup").gameObject,iTween.Hash ("position",GameObject.Find("menuController").transform.position, "time",2f));
-		iTween.MoveBy (GameObject.Find ("Popup").gameObject, iTween.Hash ("name", "pop", "position", GameObject.Find("RetrunPoint").transform.position, "time", 2f, "Delay", 2.0f));
+		iTween.MoveTo (GameObject.Find ("Popup").gameObject, iTween.Hash ("name", "pop", "position", GameObject.Find("RetrunPoint").transform.position, "time", 2f, "Delay", 2.0f));
 		// Lets PopupGo send the popup back early; it is cleared once that happens.
 		showAdComplete = true;
     }

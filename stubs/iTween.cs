@@ -53,15 +53,16 @@ public class iTween : MonoBehaviour {
 	}
 
 	void Update () {
+		// Frame times add up with float error, so a hair under the mark counts as reaching it.
 		elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		if (elapsed < delay) {
+		if (elapsed < delay - 0.0001f) {
 			return;
 		}
 		if (!running) {
 			running = true;
 			Begin ();
 		}
-		float t = time <= 0 ? 1 : (elapsed - delay) / time;
+		float t = elapsed - delay >= time - 0.0001f ? 1 : (elapsed - delay) / time;
 		Apply (t >= 1 ? to : from + (to - from) * t);
 		if (t >= 1) {
 			Destroy (this);

@@ -48,6 +48,11 @@ public abstract class Game : IDisposable {
 		return Find (name).GetComponent<T> ();
 	}
 
+	protected static void Near (Vector3 expected, Vector3 actual) {
+		Vector3 d = expected - actual;
+		Assert.True (d.x * d.x + d.y * d.y + d.z * d.z < 0.0001f, expected + " != " + actual);
+	}
+
 	protected static void Hit (string who, string what) {
 		Find (who).SendMessage ("OnCollisionEnter2D", new Collision2D (Find (what)));
 	}
