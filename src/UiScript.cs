@@ -377,7 +377,7 @@ public class UiScript : MonoBehaviour {
 		} else {
 			GameObject.Find ("Rarewheel").GetComponent<Rigidbody2D> ().angularDrag = angularDrage;
 			GameObject.Find ("Frontwheel").GetComponent<Rigidbody2D> ().angularDrag = angularDrage;
-			if(fixVeriable.currentPlayer.Equals("car2")){
+			if(fixVeriable.currentPlayer.Equals("car1")){
 				chassis.GetComponent<WheelJoint2D>().useMotor = false;
 			}else{
 				WheelJoint2D[] allObjects = chassis.GetComponents<WheelJoint2D>();		
