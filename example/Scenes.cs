@@ -126,8 +126,8 @@ public static class Scenes {
 		Make ("petrolGenrator", camera.transform, 20, 3);
 		Make ("coinCollecter", camera.transform, -8, 4);
 		Make ("Point light");
-		GameObject petrol = Pickup ("petrol", "petrol");
-		GameObject[] coins = new[] { "coin500", "coin100", "coin25", "coin5" }.Select (c => Pickup (c, "coine")).ToArray ();
+		GameObject petrol = Engine.Prefab (Pickup ("petrol", "petrol"));
+		GameObject[] coins = new[] { "coin500", "coin100", "coin25", "coin5" }.Select (c => Engine.Prefab (Pickup (c, "coine"))).ToArray ();
 		Add<initializedTerrain> ("coinRows", camera.transform, 25, 0).coine = coins;
 		cameraFollow follow = camera.AddComponent<cameraFollow> ();
 		string[] vehicles = { "Jeep", "Nitro_bike", "RacingCar", "Tractor", "Truck", "Buggy", "Turbo_bike" };
@@ -147,7 +147,7 @@ public static class Scenes {
 		Make ("finishBoundari", null, 300, 0).AddComponent<PolygonCollider2D> ();
 		Make ("Floor", null, 0, -2, "Floor").AddComponent<PolygonCollider2D> ();
 		Make ("pully", null, 150, 5, "Pully").AddComponent<PolygonCollider2D> ().isTrigger = true;
-		Make ("coin100", null, 10, 0, "coine").AddComponent<PolygonCollider2D> ();
+		Pickup ("coin100", "coine").transform.position = new Vector3 (10, 0, 0);
 
 		UiScript ui = Add<UiScript> ("uicontroller");
 		ui.fuel = petrol;
@@ -167,7 +167,7 @@ public static class Scenes {
 		pickup.AddComponent<PolygonCollider2D> ();
 		pickup.AddComponent<Renderer> ();
 		pickup.AddComponent<destroyAccamera> ();
-		return Engine.Prefab (pickup);
+		return pickup;
 	}
 
 	/// <summary>A vehicle prefab: chassis with two wheel joints, two wheels with dust, driver and head.</summary>

@@ -10,22 +10,6 @@ public class MenuTests : Game {
 	static AdmobAds Admob { get { return Get<AdmobAds> ("Donotdestroy"); } }
 
 	[Fact]
-	public void J2_AdsObjectLivesOnAndTakesTheScreensCalls () {
-		Engine.LoadLevel (0);
-		Engine.Step (frame);
-		GameObject ads = Find ("Donotdestroy");
-		Assert.True (Admob.bannerRequested && Admob.interstitialLoaded);
-		Load ("VehicleChoose");
-		Assert.Same (ads, Find ("Donotdestroy"));
-		Assert.False (Admob.bannerShown);
-		Load ("Plateform_0_1");
-		Assert.Same (ads, Find ("Donotdestroy"));
-		Assert.True (Admob.bannerShown);
-		Get<UiScript> ("uicontroller").showGameOverPanal ();
-		Assert.Equal (1, Admob.interstitialsShown);
-	}
-
-	[Fact]
 	public void J3_PlayOpensVehicleChoice () {
 		Load ("menuScreen");
 		Menu.onPlay ();

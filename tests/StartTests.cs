@@ -17,4 +17,21 @@ public class StartTests : Game {
 		Assert.Equal ("menuScreen", Application.loadedLevelName);
 		Assert.Equal (0, splash.color.a);
 	}
+
+	[Fact]
+	public void J2_AdsObjectLivesOnAndTakesTheScreensCalls () {
+		Engine.LoadLevel (0);
+		Engine.Step (frame);
+		GameObject ads = Find ("Donotdestroy");
+		AdmobAds admob = ads.GetComponent<AdmobAds> ();
+		Assert.True (admob.bannerRequested && admob.interstitialLoaded);
+		Load ("VehicleChoose");
+		Assert.Same (ads, Find ("Donotdestroy"));
+		Assert.False (admob.bannerShown);
+		Load ("Plateform_0_1");
+		Assert.Same (ads, Find ("Donotdestroy"));
+		Assert.True (admob.bannerShown);
+		Get<UiScript> ("uicontroller").showGameOverPanal ();
+		Assert.Equal (1, admob.interstitialsShown);
+	}
 }
