@@ -63,7 +63,7 @@ public static class Scenes {
 		AdsObject ();
 		Add<Text> ("Version");
 		GameObject splash = Make ("splash");
-		splash.AddComponent<Image> ();
+		splash.AddComponent<Renderer> ();
 		splash.AddComponent<SplashScript> ();
 	}
 

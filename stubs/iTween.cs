@@ -1,10 +1,12 @@
 // Small working replacement for the iTween tweening library: each tween is a component on the
-// tweened object, stepped with the frames, moving its position, scale or colour's alpha linearly
-// from where it starts to its target, then sending "oncomplete" to the object by name.
+// tweened object, stepped with the frames, moving its position, scale or Renderer colour's alpha
+// linearly from where it starts to its target, then sending "oncomplete" to the object by name.
+// When a tween begins, one of the same method running on the object either makes it drop (same
+// arguments) or is stopped.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class iTween : MonoBehaviour {
 	string method;
@@ -60,6 +62,9 @@ public class iTween : MonoBehaviour {
 		}
 		if (!running) {
 			running = true;
+			if (Dropped ()) {
+				return;
+			}
 			Begin ();
 		}
 		float t = elapsed - delay >= time - 0.0001f ? 1 : (elapsed - delay) / time;
@@ -70,6 +75,21 @@ public class iTween : MonoBehaviour {
 				gameObject.SendMessage ((string)args ["oncomplete"]);
 			}
 		}
+	}
+
+	/// <summary>Drops this tween if one of the same method runs with the same arguments; else stops that one.</summary>
+	bool Dropped () {
+		foreach (iTween other in GetComponents<iTween> ()) {
+			if (other == this || !other.running || other.method != method) {
+				continue;
+			}
+			if (other.args.Count == args.Count && args.Keys.Cast<object> ().All (key => Equals (args [key], other.args [key]))) {
+				Destroy (this);
+				return true;
+			}
+			Destroy (other);
+		}
+		return false;
 	}
 
 	/// <summary>Reads the start value and works out the target from the keys that have a value of their kind.</summary>
@@ -95,11 +115,8 @@ public class iTween : MonoBehaviour {
 		if (method == "scaleto") {
 			transform.localScale = value;
 		} else if (method == "fadeto") {
-			Graphic graphic = GetComponent<Graphic> ();
 			Renderer renderer = GetComponent<Renderer> ();
-			if (graphic != null) {
-				graphic.color = new Color (graphic.color.r, graphic.color.g, graphic.color.b, value.x);
-			} else if (renderer != null) {
+			if (renderer != null) {
 				renderer.color = new Color (renderer.color.r, renderer.color.g, renderer.color.b, value.x);
 			}
 		} else {
@@ -108,8 +125,7 @@ public class iTween : MonoBehaviour {
 	}
 
 	float Alpha () {
-		Graphic graphic = GetComponent<Graphic> ();
 		Renderer renderer = GetComponent<Renderer> ();
-		return graphic != null ? graphic.color.a : (renderer != null ? renderer.color.a : 1);
+		return renderer != null ? renderer.color.a : 1;
 	}
 }

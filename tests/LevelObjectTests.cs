@@ -176,9 +176,16 @@ public class LevelObjectTests : Game {
 		Load ("Plateform_0_1");
 		Play (60 * frame);
 		GameObject notice = Find ("notification");
-		Find ("Rarewheel").SendMessage ("OnCollisionEnter2D", new Collision2D (Find ("Floor")));
+		Hit ("Rarewheel", "Floor");
 		Play (0.5f);
-		Assert.InRange (notice.GetComponent<UnityEngine.UI.Text> ().color.a, 0.01f, 0.99f);
+		Assert.True (notice.activeSelf);
+		Play (0.6f);
+		Assert.False (notice.activeSelf);
+		Find ("Rarewheel").SendMessage ("OnCollisionExit2D", new Collision2D (Find ("Floor")));
+		Play (61 * frame);
+		Hit ("Rarewheel", "Floor");
+		Play (0.5f);
+		Assert.True (notice.activeSelf);
 		Play (0.6f);
 		Assert.False (notice.activeSelf);
 		Load ("comingsoon");

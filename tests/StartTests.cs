@@ -8,7 +8,7 @@ public class StartTests : Game {
 		Engine.LoadLevel (0);
 		Engine.Step (frame);
 		Assert.Equal ("ver1.1.4", Get<Text> ("Version").text);
-		Image splash = Get<Image> ("splash");
+		Renderer splash = Get<Renderer> ("splash");
 		Play (1.5f);
 		Assert.InRange (splash.color.a, 0.45f, 0.55f);
 		Play (1.46f);
