@@ -173,7 +173,7 @@ public static class Scenes {
 	/// <summary>A vehicle prefab: chassis with two wheel joints, two wheels with dust, driver and head.</summary>
 	static GameObject Car (string type) {
 		GameObject root = Make (type);
-		if (type == "Tractor") {
+		if (new[] { "RacingCar", "Nitro_bike", "Tractor", "Turbo_bike" }.Contains (type)) {
 			root.AddComponent<WheelJoint2D> ();
 			root.AddComponent<WheelJoint2D> ();
 			root.AddComponent<carController> ();

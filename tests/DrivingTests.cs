@@ -25,6 +25,10 @@ public class DrivingTests : Game {
 		Near (new Vector3 (13.7614f, 3.5f, -10), Find ("Main Camera").transform.position);
 		Assert.All (Joints, j => Assert.Equal (-2600, j.motor.motorSpeed));
 		Assert.All (Get<carController> ("Tractor(Clone)").GetComponents<WheelJoint2D> (), j => Assert.True (j.useMotor && j.motor.motorSpeed == -3100));
+		fixVeriable.currentPlayer = "car2";
+		Load ("Plateform_0_1");
+		Ui.OnRace ();
+		Assert.All (Joints, j => Assert.Equal (-2700, j.motor.motorSpeed));
 		fixVeriable.currentworld = 1;
 		Load ("Plateform_1_1");
 		Assert.NotNull (Find ("Point light"));
