@@ -241,7 +241,6 @@ public class UiScript : MonoBehaviour {
 		// Flip bonuses are only checked for jumps longer than 60 frames. The spin rate is sampled
 		// at the landing frame in degrees per second, and only the highest matching tier pays.
 		if (inAirTime > 60) {
-			inAirTime = 0;
 			float angle = Mathf.Abs(GameObject.Find("Chasis").gameObject.GetComponent<Rigidbody2D>().angularVelocity);
 			if(angle>270f){
 				notification.SetActive (true);
@@ -260,6 +259,7 @@ public class UiScript : MonoBehaviour {
 				GameObject.Find ("TextScore").GetComponent<Text>().text =  ""+fixVeriable.CoinCollect;
 			}
 		}
+		inAirTime = 0;
 	}
 	public void OnRace(){
 		// Pressing the throttle while the brake is held or while paused acts as releasing the

@@ -156,7 +156,7 @@ public class DrivingTests : Game {
 	}
 
 	[Fact]
-	public void FlipTiersAndNoneForAShortJump () {
+	public void FlipTiersAndNoneForShortJumps () {
 		Load ("Plateform_0_1");
 		foreach (var spin in new[] { new[] { 200, 500 }, new[] { 100, 50 }, new[] { 80, 0 } }) {
 			Find ("Rarewheel").SendMessage ("OnCollisionExit2D", new Collision2D (Find ("Floor")));
@@ -169,11 +169,13 @@ public class DrivingTests : Game {
 		}
 		Play (30 * frame);
 		Body ("Chasis").angularVelocity = 300;
-		Find ("Rarewheel").SendMessage ("OnCollisionExit2D", new Collision2D (Find ("Floor")));
-		Play (30 * frame);
-		OnFloor ("Rarewheel");
 		int coins = fixVeriable.CoinCollect;
-		Engine.Step (frame);
+		for (int hop = 0; hop < 2; hop++) {
+			Find ("Rarewheel").SendMessage ("OnCollisionExit2D", new Collision2D (Find ("Floor")));
+			Play (35 * frame);
+			OnFloor ("Rarewheel");
+			Engine.Step (frame);
+		}
 		Assert.Equal (coins, fixVeriable.CoinCollect);
 	}
 
