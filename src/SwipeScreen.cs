@@ -206,12 +206,12 @@ public class SwipeScreen : MonoBehaviour
             if (touch.phase == TouchPhase.Began)
             {
                 // Only the start and end of each touch matter. Touches in between are not tracked.
-                downpoint = Input.mousePosition;
+                downpoint = touch.position;
             }
 
             if (touch.phase == TouchPhase.Ended)
             {
-                uppoint = Input.mousePosition;
+                uppoint = touch.position;
                 getDirection();
             }
         }

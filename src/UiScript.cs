@@ -153,9 +153,9 @@ public class UiScript : MonoBehaviour {
 		} else {
 			GameObject.Find ("Lowfuel").GetComponent<Image> ().color = duplicate;
 		}
-		// Update keeps running at timeScale 0. While fill stays under 0.05, this is called every
-		// frame until hideGameOverPanal refills the bar to 1.
-		if (bar.fillAmount < 0.05f) {		// bar is zero game over
+		// Update keeps running at timeScale 0, so the game-over routine runs only while its panel
+		// is hidden; hideGameOverPanal refills the bar to 1.
+		if (bar.fillAmount < 0.05f && !gameOverPenal.activeSelf) {		// bar is zero game over
 			showGameOverPanal();
 		}
 		// GameObject.Find only returns active objects, so Escape goes to the menu only when no
@@ -205,9 +205,9 @@ public class UiScript : MonoBehaviour {
 			r = 110f;
 		}
 		// The mapped value drops below -110 once the raw value is under -110, which means
-		// angularVelocity is below -2860 °/s. Past that point the needle snaps back to rest.
+		// angularVelocity is below -2860 °/s. Past that point the needle stays at its maximum.
 		if (r < -110) {
-			r = 110;
+			r = -110;
 		}
 		angleRPM.z = Mathf.Lerp (angleRPM.z, r, 0.01f);
 		GameObject.Find ("RPMNeedle").transform.eulerAngles = angleRPM;
@@ -302,7 +302,7 @@ public class UiScript : MonoBehaviour {
 				breakMoter.motorSpeed = fixVeriable.topMotorBreakingSpeed;
 				chassis.GetComponent<AudioSource>().pitch = 1;
 				GameObject.Find ("Rarewheel").GetComponent<Rigidbody2D> ().angularDrag = 0;		
-				GameObject.Find ("Frontwheel").GetComponent<Rigidbody2D> ().angularVelocity = 0;
+				GameObject.Find ("Frontwheel").GetComponent<Rigidbody2D> ().angularDrag = 0;
 			}
 			
 			if (fixVeriable.currentPlayer.Equals ("car1")) {

@@ -18,10 +18,8 @@ public class collision : MonoBehaviour {
 			GameObject.FindWithTag("CarSound").GetComponent<AudioSource>().mute=false;
 		}
 		coineCollector=GameObject.Find("coinCollecter").transform;
-		// The label is drawn before CoinCollect is reloaded from PlayerPrefs, so it shows the
-		// value held in memory at that point.
-		GameObject.Find("TextScore").GetComponent<Text>().text=string.Empty+fixVeriable.CoinCollect;
 		fixVeriable.CoinCollect=PlayerPrefs.GetInt("hillclimb_Collection");
+		GameObject.Find("TextScore").GetComponent<Text>().text=string.Empty+fixVeriable.CoinCollect;
 	}
 	// Update is called once per frame
 	void Update () {

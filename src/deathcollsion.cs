@@ -52,6 +52,9 @@ public class deathcollsion : MonoBehaviour {
 			// repeats every physics step.
 			if(!collision){
 				GameObject.FindWithTag("CarSound").GetComponent<AudioSource>().PlayOneShot(crackAudioClip);
+				// A floor crash waits 3 seconds before game over. Hitting a pulley waits only 0.5
+				// seconds, and a floor touched after it keeps that.
+				delay=3f;
 			}
 
 			GameObject.Find ("driver-body").GetComponent<HingeJoint2D>().enableCollision=false;
@@ -66,9 +69,6 @@ public class deathcollsion : MonoBehaviour {
 			Capture=true;
 			collision=true;
 			fixVeriable.isPause = true;
-			// A floor crash waits 3 seconds before game over. Hitting a pulley waits only 0.5
-			// seconds.
-			delay=3f;
 		
 		}
 	}

@@ -89,6 +89,7 @@ namespace UnityEngine {
 
 	public struct Touch {
 		public TouchPhase phase;
+		public Vector2 position;
 	}
 
 	public enum KeyCode { Escape = 27 }
@@ -96,7 +97,6 @@ namespace UnityEngine {
 	/// <summary>The player's input for one frame, set by the host and cleared after the frame.</summary>
 	public static class Input {
 		public static Touch[] touches = new Touch[0];
-		public static Vector3 mousePosition;
 		public static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode> ();
 
 		public static bool GetKeyUp (KeyCode key) {

@@ -9,11 +9,9 @@ public class ChoiceTests : Game {
 	static float Now { get { return (float)(DateTime.Now.ToOADate () * 100); } }
 
 	static void Swipe (float from, float to) {
-		Input.mousePosition = new Vector3 (from, 0, 0);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 (from, 0) } };
 		Engine.Step (frame);
-		Input.mousePosition = new Vector3 (to, 0, 0);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2 (to, 0) } };
 		Play (2.1f);
 	}
 
