@@ -62,11 +62,11 @@ public class UiScript : MonoBehaviour {
 		}
 		// JointMotor2D is a struct, so this is a copy. Changing motorSpeed here affects nothing
 		// until the copy is assigned back to a joint's motor, as OnRace and OnBreak do.
-		raceMoter = (JointMotor2D)chassis.GetComponent<WheelJoint2D> ().motor;			// move bike rare[motor value extract to set new value]
+		raceMoter = chassis.GetComponent<WheelJoint2D> ().motor;			// move bike rare[motor value extract to set new value]
 		raceMoter.motorSpeed = fixVeriable.topMotorRacingSpeed;
 		// This is a second independent copy of the same motor, so the race and brake speeds can be
 		// kept apart and swapped in whole.
-		breakMoter = (JointMotor2D)chassis.GetComponent<WheelJoint2D> ().motor;			// Reverse
+		breakMoter = chassis.GetComponent<WheelJoint2D> ().motor;			// Reverse
 		breakMoter.motorSpeed = fixVeriable.topMotorBreakingSpeed;
 		timecount = 0f;
 		timedelay = 0.5f;

@@ -106,7 +106,7 @@ public class levelscreen : MonoBehaviour {
 		GameObject.Find("Donotdestroy").GetComponent<AdmobAds>().RequestInterstitial();
 	}
 	void Update(){
-			count +=1.0f*Time.deltaTime;
+			count +=Time.deltaTime;
 			// Shows an interstitial every delay seconds spent on this screen.
 			if (count > delay) {
 				count=0;	
@@ -168,7 +168,7 @@ public class levelscreen : MonoBehaviour {
                 PlayerPrefs.Save();
                 // The lock object's name is the PlayerPrefs key, matching the "UnlockCar"+i keys
                 // read in Awake.
-                PlayerPrefs.SetInt("" + unlockPlayer.name, 1);
+                PlayerPrefs.SetInt(unlockPlayer.name, 1);
                 PlayerPrefs.Save();
                 GameObject.Find("coincollection").GetComponent<Text>().text = "" + PlayerPrefs.GetInt("hillclimb_Collection");
                 unlockPlayer.SetActive(false);
@@ -203,7 +203,7 @@ public class levelscreen : MonoBehaviour {
 			int coin=PlayerPrefs.GetInt("hillclimb_Collection")-requiredcoin;
 			PlayerPrefs.SetInt("hillclimb_Collection", coin);
 			PlayerPrefs.Save();
-            PlayerPrefs.SetInt(""+unlockWorld.name, 1);
+            PlayerPrefs.SetInt(unlockWorld.name, 1);
             PlayerPrefs.Save();
             GameObject.Find("coincollection").GetComponent<Text>().text = "" + PlayerPrefs.GetInt("hillclimb_Collection");
 			unlockWorld.SetActive(false);
