@@ -28,9 +28,8 @@ public class bonus : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 getPos=transform.position;
 		// Once the object is 15 units behind the camera it is off screen, so it is destroyed.
-		if(getPos.x<GameObject.Find("Main Camera").transform.position.x-15){
+		if(transform.position.x<GameObject.Find("Main Camera").transform.position.x-15){
 			Destroy(gameObject);
 		}
 	}

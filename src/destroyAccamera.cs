@@ -9,8 +9,7 @@ public class destroyAccamera : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 getPos=transform.position;
-		if(getPos.x<GameObject.Find("Main Camera").transform.position.x-15){
+		if(transform.position.x<GameObject.Find("Main Camera").transform.position.x-15){
 			Destroy(gameObject);
 		}
 	}

@@ -57,26 +57,18 @@ public class dontdestroy : MonoBehaviour {
     void rewaredVideo()
     {
 		if(Application.loadedLevelName.Equals("VehicleChoose")){
-            float now;
-            float getDate;
-            DateTime date = DateTime.Now;
             // The current time in OLE days times 100 is stored as a float, which the unlock
             // screens read back.
-            now = (float)(date.ToOADate() * 100);
-            getDate = now;
-            PlayerPrefs.SetFloat("tempUnlockPlayer" + fixVeriable.unlocktempCar, getDate);
+            float now = (float)(DateTime.Now.ToOADate() * 100);
+            PlayerPrefs.SetFloat("tempUnlockPlayer" + fixVeriable.unlocktempCar, now);
             PlayerPrefs.Save();
             GameObject.Find("controler").GetComponent<levelscreen>().OnCancle();
         
             GameObject.Find("controler").GetComponent<levelscreen>().onAwake(fixVeriable.unlocktempCar);
 		}else if(Application.loadedLevelName.Equals("worldChoose")){
-            float now;
-            float getDate;
-            DateTime date = DateTime.Now;
-            now = (float)(date.ToOADate() * 100);
-            getDate = now;
+            float now = (float)(DateTime.Now.ToOADate() * 100);
             // The world unlock also uses unlocktempCar as its index.
-            PlayerPrefs.SetFloat("tempUnlockWorld" + (fixVeriable.unlocktempCar), getDate);
+            PlayerPrefs.SetFloat("tempUnlockWorld" + (fixVeriable.unlocktempCar), now);
             PlayerPrefs.Save();
             GameObject.Find("controler").GetComponent<levelscreen>().OnCancle();
             

@@ -51,8 +51,7 @@ public class initializedTerrain : MonoBehaviour {
 	void Update () {
 		count+=Time.deltaTime;
 		if(count>delay){
-			Vector3 getPos=transform.position;
-			if(getPos.x>lastX){
+			if(transform.position.x>lastX){
 				// This spawns 1 to 4 items, 2 units apart along x.
 				int noOfCoin=Random.Range(1,5);
 				for(int i=0;i<noOfCoin;i++){

@@ -22,9 +22,7 @@ public class levelscreen : MonoBehaviour {
 		// A temporary unlock is stored as OADate*100; one day is 100 units, so a delay of 15
 		// expires it after 0.15 days, about 3.6 hours.
 		if (Application.loadedLevelName.Equals ("worldChoose")) {
-            float tempNow;
-            System.DateTime localdate = System.DateTime.Now;
-			tempNow = (float)(localdate.ToOADate () * 100);
+			float tempNow = (float)(System.DateTime.Now.ToOADate () * 100);
 			// Index 0 is skipped here and below, so the first entry never has an unlock key
 			// checked.
 			for (int i=1; i<GetComponent<SwipeScreen>().objectsMove.Length;i++) {
@@ -37,9 +35,7 @@ public class levelscreen : MonoBehaviour {
             GameObject.Find("coincollection").GetComponent<Text>().text =""+PlayerPrefs.GetInt("hillclimb_Collection");
             
         } else if(Application.loadedLevelName.Equals("VehicleChoose")){
-            float tempNow;
-            System.DateTime localdate = System.DateTime.Now;
-            tempNow = (float)(localdate.ToOADate() * 100);
+            float tempNow = (float)(System.DateTime.Now.ToOADate() * 100);
             for (int i = 1; i < GetComponent<SwipeScreen>().objectsMove.Length; i++) {
                 if (PlayerPrefs.GetFloat("tempUnlockPlayer" + i) > 0) {
                     if (tempNow - PlayerPrefs.GetFloat("tempUnlockPlayer" + i) >= delay) {
@@ -175,12 +171,11 @@ public class levelscreen : MonoBehaviour {
             }
             else
             {
-                string name = unlockPlayer.name;
                 // The dialog for a lock is found by renaming "UnlockX" to "DialogX".
-                name = name.Replace("Unlock", "Dialog");
+                string dialogName = unlockPlayer.name.Replace("Unlock", "Dialog");
                 foreach (GameObject g in dilog)
                 {
-                    if (g.name.Equals(name))
+                    if (g.name.Equals(dialogName))
                     {
                         g.SetActive(true);
                         break;
@@ -210,11 +205,10 @@ public class levelscreen : MonoBehaviour {
         }
         else
         {
-            string name = unlockWorld.name;
-            name = name.Replace("Unlock", "Dialog");
+            string dialogName = unlockWorld.name.Replace("Unlock", "Dialog");
             foreach (GameObject g in dilog)
             {
-                if (g.name.Equals(name))
+                if (g.name.Equals(dialogName))
                 {
                     g.SetActive(true);
                     break;

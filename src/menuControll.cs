@@ -185,9 +185,8 @@ public class menuControll : MonoBehaviour {
 		moreApp.SetActive (false);
 	}
 		public void onShare(){		
-		string ss = "";			
-		ss = "https://share.example";			
-		Application.OpenURL("mailto:?subject=Download Off Road Climbing – Car Racing&body="+escape("Download Off Road Climbing – Car Racing\n\n")+ss);
+		string shareLink = "https://share.example";			
+		Application.OpenURL("mailto:?subject=Download Off Road Climbing – Car Racing&body="+escape("Download Off Road Climbing – Car Racing\n\n")+shareLink);
 
 
 	}
@@ -206,8 +205,7 @@ public class menuControll : MonoBehaviour {
 	public static string escape(string url){		
 		// EscapeURL writes spaces as "+", which mail clients keep literally, so they are turned
 		// into %20.
-		string escapedURL= WWW.EscapeURL(url).Replace("+","%20");
-		return escapedURL;
+		return WWW.EscapeURL(url).Replace("+","%20");
 	}
 	public void onVolume(){		
 		fixVeriable.volume = !fixVeriable.volume;
