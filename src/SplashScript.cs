@@ -7,13 +7,13 @@ public class SplashScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Hashtable d = new Hashtable ();
-		d.Add ("oncomplete", "change");
-		d.Add ("time", 3);
-		d.Add ("alpha", 0f);
+		Hashtable fade = new Hashtable ();
+		fade.Add ("oncomplete", "change");
+		fade.Add ("time", 3);
+		fade.Add ("alpha", 0f);
 		// change runs by name once the three-second fade ends, then the next scene in build order
 		// loads.
-		iTween.FadeTo (this.gameObject,d);
+		iTween.FadeTo (this.gameObject,fade);
 		GameObject.Find ("Version").GetComponent<UnityEngine.UI.Text> ().text = "ver" + fixVeriable.currentversion;
 	}
 	

@@ -26,7 +26,7 @@ public class UiScript : MonoBehaviour {
 	private GameObject mainCamera;
 	private float timecount;
 	private Color orignal;
-	private Color duplicate;
+	private Color transparent;
 	private Vector3 angleBoost;
 	private Vector3 angleRPM;
 	private bool zoom;
@@ -71,7 +71,7 @@ public class UiScript : MonoBehaviour {
 		timecount = 0f;
 		timedelay = 0.5f;
 		orignal = GameObject.Find ("Lowfuel").GetComponent<Image> ().color;
-		duplicate = new Color (0, 0, 0, 0);
+		transparent = new Color (0, 0, 0, 0);
 		angleBoost = GameObject.Find ("BoostNeedle").transform.eulerAngles;
 		angleRPM = GameObject.Find ("RPMNeedle").transform.eulerAngles;
 		zoom = false;
@@ -148,10 +148,10 @@ public class UiScript : MonoBehaviour {
 					timecount = 0;
 				}
 			} else {
-				GameObject.Find ("Lowfuel").GetComponent<Image> ().color = duplicate;
+				GameObject.Find ("Lowfuel").GetComponent<Image> ().color = transparent;
 			}
 		} else {
-			GameObject.Find ("Lowfuel").GetComponent<Image> ().color = duplicate;
+			GameObject.Find ("Lowfuel").GetComponent<Image> ().color = transparent;
 		}
 		// Update keeps running at timeScale 0, so the game-over routine runs only while its panel
 		// is hidden; hideGameOverPanal refills the bar to 1.
@@ -163,8 +163,8 @@ public class UiScript : MonoBehaviour {
 		if (Input.GetKeyUp (KeyCode.Escape) && GameObject.Find ("levelUp")== null && GameObject.Find("pausePanal") == null && GameObject.Find("gameOver") == null) {
 			onGoToMenu ();
 		}
-		Vector2 temp = chassis.GetComponent<Rigidbody2D> ().velocity;
-		if (temp.x > 12f) {
+		Vector2 velocity = chassis.GetComponent<Rigidbody2D> ().velocity;
+		if (velocity.x > 12f) {
 			zoom = true ;		//if speed is greater then 12 zoom out the world
 		}
 		if (!fixVeriable.isPause) { 
@@ -186,30 +186,30 @@ public class UiScript : MonoBehaviour {
 		}
 
 		/*speed meter and rpm meter*/
-		float f = chassis.GetComponent<WheelJoint2D> ().GetMotorTorque (0.01f);
-		if (f < 0) {
+		float boost = chassis.GetComponent<WheelJoint2D> ().GetMotorTorque (0.01f);
+		if (boost < 0) {
 			// Only reverse-direction (negative) torque moves the needle away from its 110° rest.
 			// For example, a torque of -20 gives 110 + (-40) = 70°.
-			f = 110f + f * 2;
+			boost = 110f + boost * 2;
 		} else {
-			f = 110f;
+			boost = 110f;
 		}
-		angleBoost.z = Mathf.Lerp (angleBoost.z, f, 0.02f);
+		angleBoost.z = Mathf.Lerp (angleBoost.z, boost, 0.02f);
 		GameObject.Find ("BoostNeedle").transform.eulerAngles = angleBoost;
 
 		// For example, -1300 °/s / 26 = -50, which gives 110 - 100 = 10°.
-		float r = GameObject.Find ("Rarewheel").GetComponent<Rigidbody2D> ().angularVelocity / 26f;
-		if (r < 0) {
-			r = 110f + r * 2;
+		float rpm = GameObject.Find ("Rarewheel").GetComponent<Rigidbody2D> ().angularVelocity / 26f;
+		if (rpm < 0) {
+			rpm = 110f + rpm * 2;
 		} else {
-			r = 110f;
+			rpm = 110f;
 		}
 		// The mapped value drops below -110 once the raw value is under -110, which means
 		// angularVelocity is below -2860 °/s. Past that point the needle stays at its maximum.
-		if (r < -110) {
-			r = -110;
+		if (rpm < -110) {
+			rpm = -110;
 		}
-		angleRPM.z = Mathf.Lerp (angleRPM.z, r, 0.01f);
+		angleRPM.z = Mathf.Lerp (angleRPM.z, rpm, 0.01f);
 		GameObject.Find ("RPMNeedle").transform.eulerAngles = angleRPM;
 
 		if (inairFront && inairRare && !fixVeriable.isPause) {
@@ -241,18 +241,18 @@ public class UiScript : MonoBehaviour {
 		// Flip bonuses are only checked for jumps longer than 60 frames. The spin rate is sampled
 		// at the landing frame in degrees per second, and only the highest matching tier pays.
 		if (inAirTime > 60) {
-			float angle = Mathf.Abs(GameObject.Find("Chasis").gameObject.GetComponent<Rigidbody2D>().angularVelocity);
-			if(angle>270f){
+			float spin = Mathf.Abs(GameObject.Find("Chasis").gameObject.GetComponent<Rigidbody2D>().angularVelocity);
+			if(spin>270f){
 				notification.SetActive (true);
 				notification.GetComponent<Text>().text = "excellent Move\n2500+";				//no of turn in one jump
 				fixVeriable.CoinCollect+=2500;
 				GameObject.Find ("TextScore").GetComponent<Text>().text =  ""+fixVeriable.CoinCollect;
-			}else if(angle>180){
+			}else if(spin>180){
 				notification.SetActive (true);
 				notification.GetComponent<Text>().text = "nice Move\n500+";				
 				fixVeriable.CoinCollect+=500;
 				GameObject.Find ("TextScore").GetComponent<Text>().text =  ""+fixVeriable.CoinCollect;
-			}else if(angle>90){
+			}else if(spin>90){
 				notification.SetActive (true);
 				notification.GetComponent<Text>().text = "good Move\n50+";						
 				fixVeriable.CoinCollect+=50;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 public class dontdestroy : MonoBehaviour {
-    private int temp;
+    private int videoNetwork;
 
     void Awake()
     {
@@ -76,8 +76,8 @@ public class dontdestroy : MonoBehaviour {
 		}else if(Application.loadedLevelName.Equals("menuScreen")){
 		
 			// The reward is added straight to the saved coin total.
-			int now = PlayerPrefs.GetInt("hillclimb_Collection") + fixVeriable.rewardedAmount;
-			PlayerPrefs.SetInt("hillclimb_Collection",now); 
+			int coins = PlayerPrefs.GetInt("hillclimb_Collection") + fixVeriable.rewardedAmount;
+			PlayerPrefs.SetInt("hillclimb_Collection",coins); 
 			PlayerPrefs.Save();
 			
 			GameObject.Find("menuController").GetComponent<menuControll>().popupComes();
@@ -87,8 +87,8 @@ public class dontdestroy : MonoBehaviour {
 	public void ShowVideoChoose()
     {
         // Range(1, 3) returns 1 or 2, and every branch shows the same network.
-        temp = UnityEngine.Random.Range(1, 3);
-        switch(temp){
+        videoNetwork = UnityEngine.Random.Range(1, 3);
+        switch(videoNetwork){
             case 1:
                 showStartApp();
                 break;
